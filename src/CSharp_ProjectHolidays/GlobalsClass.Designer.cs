@@ -1,0 +1,60 @@
+namespace CSharp_ProjectHolidays
+{
+    using System;
+    using Microsoft.VisualStudio.Tools.Applications.Runtime;
+    using Microsoft.Office.Tools.Outlook;
+    using Outlook = Microsoft.Office.Interop.Outlook;
+    using Office = Microsoft.Office.Core;
+    using Microsoft.Office.Tools;
+    using Microsoft.Office.Tools.Ribbon;
+    
+    
+    [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "10.0.0.0")]
+    internal sealed partial class Globals
+    {
+        private Globals()
+        {
+        }
+
+        internal static CSharp_ProjectHolidays.ThisAddIn ThisAddIn
+        {
+            get
+            {
+                return _ThisAddIn;
+            }
+            set
+            {
+                if ((_ThisAddIn == null))
+                    _ThisAddIn = value;
+                else
+                    throw new System.NotSupportedException();
+            }
+        }
+        
+        internal static Microsoft.Office.Tools.Factory Factory
+        {
+            get
+            {
+                return _factory;
+            }
+            set
+            {
+                if ((_factory == null))
+                    _factory = value;
+                else
+                    throw new System.NotSupportedException();
+            }
+        }
+        
+        internal static ThisRibbonCollection Ribbons
+        {
+            get
+            {
+                if ((Globals._ThisRibbonCollection == null))
+                    Globals._ThisRibbonCollection = new ThisRibbonCollection(Globals._factory.GetRibbonFactory());
+                return Globals._ThisRibbonCollection;
+            }
+        }
+    }
+}
