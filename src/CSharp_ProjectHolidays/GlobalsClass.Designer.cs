@@ -1,9 +1,6 @@
 namespace CSharp_ProjectHolidays
 {
     using System;
-    using Microsoft.VisualStudio.Tools.Applications.Runtime;
-    using Microsoft.Office.Tools.Outlook;
-    using Outlook = Microsoft.Office.Interop.Outlook;
     using Office = Microsoft.Office.Core;
     using Microsoft.Office.Tools;
     using Microsoft.Office.Tools.Ribbon;
@@ -13,6 +10,12 @@ namespace CSharp_ProjectHolidays
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "10.0.0.0")]
     internal sealed partial class Globals
     {
+        private static ThisAddIn _ThisAddIn;
+
+        private static Microsoft.Office.Tools.Factory _factory;
+
+        private static ThisRibbonCollection _ThisRibbonCollection;
+
         private Globals()
         {
         }
@@ -55,6 +58,14 @@ namespace CSharp_ProjectHolidays
                     Globals._ThisRibbonCollection = new ThisRibbonCollection(Globals._factory.GetRibbonFactory());
                 return Globals._ThisRibbonCollection;
             }
+        }
+    }
+
+    internal sealed partial class ThisRibbonCollection : RibbonCollectionBase
+    {
+        internal ThisRibbonCollection(RibbonFactory factory)
+            : base(factory)
+        {
         }
     }
 }

@@ -44,6 +44,16 @@ namespace CSharp_ProjectHolidays
 
         }
 
+        private void Create2007MenuBurButton()
+        {
+            CommandBar bar = Globals.ThisAddIn.Application.ActiveProject.CommandBars.Add(barName, System.Type.Missing, System.Type.Missing, true);
+            CommandBarButton button = (CommandBarButton)bar.Controls.Add(MsoControlType.msoControlButton, System.Type.Missing, System.Type.Missing, System.Type.Missing, true);
+            button.Caption = caption;
+            button.Tag = string.Format("{0}.{1}", barName, buttonName);
+            button.Click += new _CommandBarButtonEvents_ClickEventHandler(OpenWBSWindow);
+            bar.Visible = true;
+        }
+
         public void Install()
         {
             //Check which version it is.

@@ -54,6 +54,9 @@ namespace CSharp_ProjectHolidays
 		/// <summary>The value of the year control when dragging started.</summary>
 		private decimal _originalValue;
 
+		/// <summary>The add-in that opened this dialog.</summary>
+		private readonly ThisAddIn _connect;
+
 		#endregion
 
 		#region constructors, destructors, dispose
@@ -281,6 +284,16 @@ namespace CSharp_ProjectHolidays
 			}
 
 			return null;
+		}
+
+		/// <summary>
+		/// Called by the holidays schema validation; any message, a warning too, is an error.
+		/// </summary>
+		/// <param name="sender">Unused.</param>
+		/// <param name="e">Carries the validation message.</param>
+		private static void ValidationHandler(object sender, ValidationEventArgs e)
+		{
+			throw e.Exception;
 		}
 
 		/// <summary>

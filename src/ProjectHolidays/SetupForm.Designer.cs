@@ -179,8 +179,8 @@ namespace ProjectHolidays
             this.nameHeader});
             resources.ApplyResources(this.calendarList, "calendarList");
             this.calendarList.Groups.AddRange(new System.Windows.Forms.ListViewGroup[] {
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("calendarList.Groups"))),
-            ((System.Windows.Forms.ListViewGroup)(resources.GetObject("calendarList.Groups1")))});
+            new System.Windows.Forms.ListViewGroup("GlobalCalendars", resources.GetString("calendarList.Groups")),
+            new System.Windows.Forms.ListViewGroup("ProjectCalendars", resources.GetString("calendarList.Groups1"))});
             this.calendarList.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
             this.calendarList.HideSelection = false;
             this.calendarList.Name = "calendarList";

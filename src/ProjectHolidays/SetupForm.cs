@@ -50,6 +50,11 @@ namespace ProjectHolidays
         private NumericUpDown _scaleControl;
         private decimal _originalValue;
 
+        /// <summary>
+        /// The add-in that opened this form.
+        /// </summary>
+        private readonly ThisAddIn _connect;
+
         #endregion //Variables
 
         #region Constructor and Loader

@@ -1,0 +1,39 @@
+using System;
+using Microsoft.Office.Tools.Ribbon;
+
+namespace ProjectHolidays
+{
+    /// <summary>
+    /// The add-in's start: Project's add-in runtime constructs it and raises Startup and Shutdown.
+    /// </summary>
+    public partial class ThisAddIn : Microsoft.Office.Tools.AddInBase
+    {
+        /// <summary>
+        /// The Microsoft Project application this add-in runs in.
+        /// </summary>
+        internal Microsoft.Office.Interop.MSProject.Application Application;
+
+        public ThisAddIn(Microsoft.Office.Tools.Factory factory, IServiceProvider serviceProvider)
+            : base(factory, serviceProvider)
+        {
+            Globals.Factory = factory;
+            Globals.ThisAddIn = this;
+            Application = (Microsoft.Office.Interop.MSProject.Application)serviceProvider.GetService(typeof(Microsoft.Office.Interop.MSProject.Application));
+            this.Startup += new EventHandler(ThisAddIn_Startup);
+            this.Shutdown += new EventHandler(ThisAddIn_Shutdown);
+        }
+
+        protected override RibbonBase[] CreateRibbonObjects()
+        {
+            return new RibbonBase[] { new gsToolsRibbon() };
+        }
+
+        private void ThisAddIn_Startup(object sender, EventArgs e)
+        {
+        }
+
+        private void ThisAddIn_Shutdown(object sender, EventArgs e)
+        {
+        }
+    }
+}
