@@ -153,6 +153,7 @@ namespace CSharp_ProjectHolidays
 		{
 			string folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 			folder = Path.Combine(Path.Combine(folder, "CalneRel"), SetupForm.FilenameBase);
+			Directory.CreateDirectory(folder);
 			XmlSchema schema;
 			XmlDocument document;
 			LoadEmbeddedHolidays(out schema, out document);
@@ -240,17 +241,20 @@ namespace CSharp_ProjectHolidays
 		/// <param name="document">The resulting document.</param>
 		private static void LoadFileHolidays(out XmlSchema schema, out XmlDocument document)
 		{
-			Stream fileStream = GetFileStream(SetupForm.XsdFilename);
-			schema = XmlSchema.Read(fileStream, ValidationHandler);
-			fileStream.Close();
+			// The streams are closed even when reading fails, so WriteFiles can replace the files.
+			using (Stream fileStream = GetFileStream(SetupForm.XsdFilename))
+			{
+				schema = XmlSchema.Read(fileStream, ValidationHandler);
+			}
 
-			fileStream = GetFileStream(SetupForm.XmlFilename);
-			document = new XmlDocument();
-			// With no resolver, loading the local document does not fetch external resources.
-			document.XmlResolver = null;
-			document.Schemas.Add(schema);
-			document.Load(fileStream);
-			fileStream.Close();
+			using (Stream fileStream = GetFileStream(SetupForm.XmlFilename))
+			{
+				document = new XmlDocument();
+				// With no resolver, loading the local document does not fetch external resources.
+				document.XmlResolver = null;
+				document.Schemas.Add(schema);
+				document.Load(fileStream);
+			}
 		}
 
 		/// <summary>
@@ -265,12 +269,13 @@ namespace CSharp_ProjectHolidays
 
 			try
 			{
+				WriteFiles();
 				LoadFileHolidays(out schema, out document);
 			}
 			catch (Exception)
 			{
-				// Any failure reading the local files, such as a missing folder, falls back to the
-				// data compiled into the add-in.
+				// Any failure writing or reading the local files falls back to the data compiled
+				// into the add-in.
 				LoadEmbeddedHolidays(out schema, out document);
 			}
 			document.Schemas.Add(schema);

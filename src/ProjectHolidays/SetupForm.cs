@@ -90,6 +90,7 @@ namespace ProjectHolidays
             // Retrieving the base folder name.
             String folderName = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             folderName = Path.Combine(Path.Combine(folderName, "calvalor"), FilenameBase);
+            Directory.CreateDirectory(folderName);
             // First testing if an update is needed for storing the holidays.
             XmlSchema embeddedSchema;
             XmlDocument embeddedDocument;
@@ -177,14 +178,17 @@ namespace ProjectHolidays
         /// <exception cref="XmlSchemaException">If holidays document is invalid.</exception>
         private static void LoadFileHolidays(out XmlSchema schema, out XmlDocument document)
         {
-            Stream xsd = GetFileStream(ProjectHolidays.SetupForm.XsdFilename);
-            schema = XmlSchema.Read(xsd, ValidationHandler);
-            xsd.Close();
-            Stream xml = GetFileStream(ProjectHolidays.SetupForm.XmlFilename);
-            document = new XmlDocument();
-            document.Schemas.Add(schema);
-            document.Load(xml);
-            xml.Close();
+            // The streams are closed even when reading fails, so WriteFiles can replace the files.
+            using (Stream xsd = GetFileStream(ProjectHolidays.SetupForm.XsdFilename))
+            {
+                schema = XmlSchema.Read(xsd, ValidationHandler);
+            }
+            using (Stream xml = GetFileStream(ProjectHolidays.SetupForm.XmlFilename))
+            {
+                document = new XmlDocument();
+                document.Schemas.Add(schema);
+                document.Load(xml);
+            }
         }
         /// <summary>
         /// Tries the load the XML element containing the holidays defintion from several locations.
@@ -196,11 +200,12 @@ namespace ProjectHolidays
             XmlDocument document;
             try
             {
+                WriteFiles();
                 LoadFileHolidays(out schema, out document);
             }
             catch (System.Exception)
             {
-                // Fallback when the AppData files are missing, unreadable or invalid.
+                // Fallback when the AppData files cannot be written or are unreadable or invalid.
                 LoadEmbeddedHolidays(out schema, out document);
             }
             document.Schemas.Add(schema);
