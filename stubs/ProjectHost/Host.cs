@@ -85,7 +85,9 @@ namespace ProjectHost
                 button.Click += (s, e) => { click(); Report(application); };
                 buttons.Controls.Add(button);
             };
-            if (int.Parse(application.Version.Split('.')[0]) >= 14)
+            // Project 2007 (12.0) offers add-ins command bars only; on 11.0 the ribbon buttons are
+            // shown too, being the add-ins' only way into their form there.
+            if (int.Parse(application.Version.Split('.')[0]) != 12)
             {
                 foreach (var ribbonButton in addIn.Ribbons.SelectMany(r => r.Buttons)) { add(ribbonButton.Label, ribbonButton.PerformClick); }
             }
