@@ -114,7 +114,7 @@ namespace Tests
             TreeNode node = null;
             foreach (string name in path)
             {
-                node = nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith(name + " [") || n.Text == name);
+                node = nodes.Cast<TreeNode>().Single(n => n.Text.StartsWith(name + " ["));
                 nodes = node.Nodes;
             }
             return node;
