@@ -175,13 +175,16 @@ namespace Tests
             string log = Path.Combine(AppData, "browser.log");
             File.Delete(log);
             Environment.SetEnvironmentVariable("BROWSER_LOG", log);
+            // One browser at a time, as a user clicks, so each writes its line alone.
+            Action<int> waitForLines = count => { for (int i = 0; i < 200 && (!File.Exists(log) || File.ReadAllLines(log).Length < count); i++) { Thread.Sleep(50); } };
             addIn.Start().WithForm(form =>
             {
                 LinkLabel link = Get<LinkLabel>(form, "companyLink");
                 Raise(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
+                waitForLines(1);
                 Raise(Get<Control>(form, addIn.Logo), "OnClick", EventArgs.Empty);
             });
-            for (int i = 0; i < 200 && (!File.Exists(log) || File.ReadAllLines(log).Length < 2); i++) { Thread.Sleep(50); }
+            waitForLines(2);
             Assert.Equal(new[] { addIn.Website, addIn.Website }, File.ReadAllLines(log));
         }
 
