@@ -54,7 +54,8 @@ namespace Tests
 
         /// <summary>
         /// Starts the add-in in a new stand-in Project of the given version, the way the host example
-        /// does; Globals, which Project fills once per process, is emptied first.
+        /// does; Globals, which Project fills once per process, is emptied first, and the settings,
+        /// which the add-ins never save, are back at their defaults.
         /// </summary>
         public AddIn Start(string version = "14.0")
         {
@@ -63,6 +64,8 @@ namespace Tests
             {
                 globals.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             }
+            object settings = Assembly.GetTypes().Single(t => t.Name == "Settings").GetProperty("Default").GetValue(null);
+            settings.GetType().GetMethod("Reload").Invoke(settings, null);
             Application = new Application(version);
             ThisAddIn = ProjectHost.Host.StartAddIn(Assembly, Application);
             return this;

@@ -104,9 +104,32 @@ namespace Tests
                 Choose(form, Node(form, "Germany"));
                 Get<Button>(form, "setupButton").PerformClick();
                 Get<Button>(form, "eraseButton").PerformClick();
-                Assert.Equal(new[] { 33, 0 }, Counts(addIn, form));
+                // Project refused New Year's Day '27 on the company's day, so nothing is erased there.
+                Assert.Equal(new[] { 32, 1 }, Counts(addIn, form));
                 Assert.Equal(new[] { "Company day 2027-01-01", "Labour Day '27 2027-05-02" }, Exceptions(standard));
                 Assert.Empty(addIn.Application.ActiveProject.BaseCalendars[1].Exceptions);
+            });
+        }
+
+        [Theory, MemberData(nameof(Both))]
+        public void TwoHolidaysOnOneDayKeepOneException(AddIn addIn)
+        {
+            addIn.Start().WithForm(form =>
+            {
+                // In 2008 Ascension Day falls on Labour Day; Project refuses the second exception.
+                Choose(form, Node(form, "Germany"));
+                Get<NumericUpDown>(form, "fromYear").Value = 2008;
+                Get<NumericUpDown>(form, "toYear").Value = 2008;
+                Get<Button>(form, "setupButton").PerformClick();
+                Assert.Equal(new[] { 30, 3 }, Counts(addIn, form));
+                Calendar standard = addIn.Application.ActiveProject.BaseCalendars[0];
+                Assert.Equal(10, standard.Exceptions.Count());
+                Assert.Equal(new[] { "Labour Day '08" }, standard.Exceptions.Where(e => e.Start == new DateTime(2008, 5, 1)).Select(e => e.Name));
+                Get<Button>(form, "setupButton").PerformClick();
+                Assert.Equal(new[] { 0, 33 }, Counts(addIn, form));
+                Get<Button>(form, "eraseButton").PerformClick();
+                Assert.Equal(new[] { 33, 0 }, Counts(addIn, form));
+                Assert.All(addIn.Application.ActiveProject.BaseCalendars, c => Assert.Empty(c.Exceptions));
             });
         }
 

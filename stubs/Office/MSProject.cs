@@ -130,6 +130,11 @@ namespace Microsoft.Office.Interop.MSProject
         public Exception Add(PjExceptionType type, DateTime start, DateTime finish, int occurrences, string name,
             object unused1, object unused2, object unused3, object unused4, int month, int monthDay)
         {
+            // Project keeps at most one exception on a day and refuses one that overlaps another.
+            if (_list.Any(e => e.Start <= finish && start <= e.Finish))
+            {
+                throw new System.Runtime.InteropServices.COMException("The exception overlaps an exception already in the calendar.");
+            }
             var exception = new Exception(this, type, start, finish, name, month, monthDay);
             _list.Add(exception);
             return exception;
