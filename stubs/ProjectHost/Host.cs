@@ -32,6 +32,8 @@ namespace ProjectHost
                 return File.Exists(file) ? Assembly.LoadFrom(file) : null;
             };
             AddInBase addIn = StartAddIn(Assembly.LoadFrom(args[0]), application);
+            // As Project does, an add-in's unhandled error is reported and the host goes on.
+            System.Windows.Forms.Application.ThreadException += (s, e) => Console.Error.WriteLine(e.Exception);
             System.Windows.Forms.Application.Run(MakeWindow(addIn, application));
             Report(application);
             addIn.Stop();
