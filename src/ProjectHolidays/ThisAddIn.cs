@@ -4,7 +4,7 @@ using Microsoft.Office.Tools.Ribbon;
 namespace ProjectHolidays
 {
     /// <summary>
-    /// The add-in's start: Project's add-in runtime constructs it and raises Startup and Shutdown.
+    /// The add-in's start: Project's add-in runtime constructs it and asks it for its ribbon.
     /// </summary>
     public partial class ThisAddIn : Microsoft.Office.Tools.AddInBase
     {
@@ -19,21 +19,11 @@ namespace ProjectHolidays
             Globals.Factory = factory;
             Globals.ThisAddIn = this;
             Application = (Microsoft.Office.Interop.MSProject.Application)serviceProvider.GetService(typeof(Microsoft.Office.Interop.MSProject.Application));
-            this.Startup += new EventHandler(ThisAddIn_Startup);
-            this.Shutdown += new EventHandler(ThisAddIn_Shutdown);
         }
 
         protected override RibbonBase[] CreateRibbonObjects()
         {
             return new RibbonBase[] { new gsToolsRibbon() };
-        }
-
-        private void ThisAddIn_Startup(object sender, EventArgs e)
-        {
-        }
-
-        private void ThisAddIn_Shutdown(object sender, EventArgs e)
-        {
         }
     }
 }
