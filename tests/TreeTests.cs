@@ -33,6 +33,12 @@ namespace Tests
                 Click(tree, bavaria, true);
                 Assert.Equal(new[] { CheckState.Checked, CheckState.Indeterminate }, new[] { State(bavaria), State(germany) });
                 Assert.True(germany.Checked);
+                Assert.All(bavaria.Nodes.Cast<TreeNode>(), n => Assert.True(n.Checked && State(n) == CheckState.Checked));
+                // Unchecking a child of a checked node makes that node indeterminate.
+                bavaria.Expand();
+                TreeNode augsburg = bavaria.Nodes[0];
+                Click(tree, augsburg, true);
+                Assert.Equal(new[] { CheckState.Unchecked, CheckState.Indeterminate, CheckState.Indeterminate }, new[] { State(augsburg), State(bavaria), State(germany) });
                 Click(tree, germany, true);
                 Assert.Equal(new[] { CheckState.Unchecked, CheckState.Unchecked }, new[] { State(bavaria), State(germany) });
                 Assert.False(bavaria.Checked);

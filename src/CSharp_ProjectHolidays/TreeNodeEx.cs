@@ -121,13 +121,9 @@ namespace CSharp_ProjectHolidays
 
             TreeView.BeginUpdate();
 
-            // Only an unchecked node pushes its state down to its children, and only a checked
-            // node recalculates its ancestors.
-            if(State == CheckState.Unchecked)
-                UpdateChildNodes();
-
-            if (State == CheckState.Checked)
-                UpdateParentNode(true);
+            // The node pushes its state down to its children and recalculates its ancestors.
+            UpdateChildNodes();
+            UpdateParentNode(true);
 
             TreeView.EndUpdate();
         }

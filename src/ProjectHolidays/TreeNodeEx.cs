@@ -91,10 +91,9 @@ namespace ProjectHolidays
 
 			TreeView.BeginUpdate();
 
-			// Unchecking clears the whole subtree, while checking propagates only upward and
-			// leaves children as they are.
-			if (this.State == CheckState.Unchecked) { this.UpdateChildNodes(); }
-			if (this.State == CheckState.Checked) { this.UpdateParentNode(true); }
+			// The whole subtree takes the node's state, and its ancestors are recalculated.
+			this.UpdateChildNodes();
+			this.UpdateParentNode(true);
 
 			TreeView.EndUpdate();
 		}

@@ -72,10 +72,11 @@ namespace ProjectHolidays
 			TreeNodeEx node = e.Node as TreeNodeEx;
 			if (node == null) { return; }
 
-			// A click flips only between checked and unchecked, and does not run Toggle or update
-			// related nodes.
+			// A click flips only between checked and unchecked; the native check boxes are off, so
+			// the related nodes are updated here, as OnAfterCheck would.
 			if (node.State == CheckState.Checked) { node.State = CheckState.Unchecked; }
 			else 																	{ node.State = CheckState.Checked; }
+			if (this.SupportIndeterminate) { node.UpdateRelatedNodes(); }
 		}
 
 		protected override void OnAfterCheck(TreeViewEventArgs e)
