@@ -70,6 +70,12 @@ namespace Tests
                 for (int i = 0; i < 20 && from.Value == 2020; i++) { Thread.Sleep(20); System.Windows.Forms.Application.DoEvents(); }
                 Raise(from, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                 Assert.Equal(2030, from.Value);
+                // Ten pixels down take three whole years off.
+                Raise(from, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Cursor.Position = new Point(300, 280);
+                for (int i = 0; i < 20 && from.Value == 2030; i++) { Thread.Sleep(20); System.Windows.Forms.Application.DoEvents(); }
+                Raise(from, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.Equal(2027, from.Value);
             });
         }
 

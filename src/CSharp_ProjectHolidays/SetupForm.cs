@@ -592,8 +592,8 @@ namespace CSharp_ProjectHolidays
 
 			// Each 3 pixels of upward mouse movement adds one year, and moving down subtracts. For
 			// example, starting at Y=300 with the mouse now at Y=288 gives delta 4, so 2010
-			// becomes 2014. The division is decimal, so 10 pixels give 3.33.
-			decimal delta = (_scaleStart.Y - Control.MousePosition.Y) / (decimal)3;
+			// becomes 2014. Only whole years count, so 10 pixels give 3.
+			decimal delta = (_scaleStart.Y - Control.MousePosition.Y) / 3;
 			decimal value = _originalValue + delta;
 
 			// The value is clamped to the control's own Minimum and Maximum, which the

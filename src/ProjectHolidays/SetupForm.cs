@@ -400,7 +400,7 @@ namespace ProjectHolidays
 
             // One year per 3 pixels of vertical drag, upward increasing. For example dragging 30
             // pixels up from 2024 gives 2034, before clamping.
-            decimal delta = (decimal)(_scaleStart.Y - Control.MousePosition.Y) / 3;
+            decimal delta = (_scaleStart.Y - Control.MousePosition.Y) / 3;
             decimal newValue = _originalValue + delta;
 
             // Clamped to the control's own Minimum and Maximum, which the ValueChanged handlers
