@@ -234,6 +234,8 @@ namespace Tests
             File.WriteAllText(xml, "broken");
             Assert.Equal("Berlin [+1]", berlin());
             Assert.Contains("version=\"1\"", File.ReadAllText(xml));
+            // An edit may also leave comments among the names.
+            WithHolidaysFile(addIn, text => text.Replace("\"Berlin\"", "\"Berlin edited\"").Replace("<names>", "<names><!-- edited -->"), () => Assert.Equal("Berlin edited [+1]", berlin()));
         }
 
         /// <summary>Runs a test with the add-in's holidays file changed by edit, then removes the file.</summary>

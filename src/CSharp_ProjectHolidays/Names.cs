@@ -30,7 +30,11 @@ namespace CSharp_ProjectHolidays
         {
             foreach (XmlNode name in names.ChildNodes)
             {
-                // Each child needs a numeric language attribute and a text child; a repeated
+                // Comment nodes are skipped, as in Holidays.
+                if (name.NodeType == XmlNodeType.Comment)
+                    continue;
+
+                // Each other child needs a numeric language attribute and a text child; a repeated
                 // language keeps the last entry.
                 _names[int.Parse(name.Attributes["language"].Value)] = name.FirstChild.Value;
             }

@@ -23,6 +23,8 @@ namespace ProjectHolidays
         {
                 foreach (XmlNode currentNode in names.ChildNodes)
                 {
+                    // XML comments are skipped, as in Holidays.
+                    if (currentNode.NodeType == XmlNodeType.Comment) { continue; }
                     // The language attribute must be a numeric locale identifier; a repeated
                     // identifier keeps the last value.
                     _names[int.Parse(currentNode.Attributes["language"].Value)] = currentNode.FirstChild.Value;
