@@ -33,6 +33,8 @@ namespace ProjectHolidays
 		public TreeViewEx()
 		{
 			this.SupportIndeterminate = true;
+			// Owner drawing raises OnDrawNode, which queues each drawn node for its overlay.
+			this.DrawMode = TreeViewDrawMode.OwnerDrawText;
 		}
 
 		protected override void OnBackColorChanged(EventArgs e)
@@ -49,9 +51,11 @@ namespace ProjectHolidays
 			base.OnHandleCreated(e);
 
 			// The graphics object is kept for painting overlays and for rebuilding images on
-			// colour change, and is disposed in Dispose.
+			// colour change, and is disposed in Dispose; those of an earlier handle go first.
+			if (_graphics != null) { _graphics.Dispose(); }
 			_graphics = this.CreateGraphics();
 
+			if (this.ImageList != null) { this.ImageList.Dispose(); }
 			this.ImageList = new ImageList();
 			this.UpdateCheckImages();
 
@@ -105,6 +109,7 @@ namespace ProjectHolidays
 		protected override void OnDrawNode(DrawTreeNodeEventArgs e)
 		{
 			e.DrawDefault = true;
+			_indeterminated.Add(e.Node);
 
 			base.OnDrawNode(e);
 		}
@@ -180,6 +185,7 @@ namespace ProjectHolidays
 			SendMessage(p0, WM_PRINT, p1, COMBINED_PRINTFLAGS);
 			g.ReleaseHdc(p1);
 			g.Dispose();
+			check.Dispose();
 			return bitmap;
 		}
 	}
