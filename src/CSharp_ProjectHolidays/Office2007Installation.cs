@@ -13,8 +13,10 @@ namespace CSharp_ProjectHolidays
         ////Open Window when Button is clicked.
         private void OpenWBSWindow(CommandBarButton ctrl, ref bool cancel)
         {
-            SetupForm setupForm = new SetupForm(Globals.ThisAddIn);
-            setupForm.ShowDialog();
+            using (SetupForm setupForm = new SetupForm(Globals.ThisAddIn))
+            {
+                setupForm.ShowDialog();
+            }
         }
 
         ////For 2007.

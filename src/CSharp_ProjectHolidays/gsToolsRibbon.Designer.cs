@@ -81,8 +81,10 @@ namespace CSharp_ProjectHolidays
 
         private void btnOpenHolidays_Click(object sender, RibbonControlEventArgs e)
         {
-            SetupForm setupForm = new SetupForm(Globals.ThisAddIn);
-            setupForm.ShowDialog();
+            using (SetupForm setupForm = new SetupForm(Globals.ThisAddIn))
+            {
+                setupForm.ShowDialog();
+            }
         }
     }
 }

@@ -15,8 +15,10 @@ namespace ProjectHolidays
         /// </summary>
         private void btnOpenHolidays_Click(object sender, RibbonControlEventArgs e)
         {
-            SetupForm f = new SetupForm(Globals.ThisAddIn);
-            f.ShowDialog();
+            using (SetupForm f = new SetupForm(Globals.ThisAddIn))
+            {
+                f.ShowDialog();
+            }
         }
     }
 }
