@@ -890,7 +890,8 @@ namespace CSharp_ProjectHolidays
 								notChanged++;
 							}
 						}
-						catch { }
+						// A day that cannot be read or changed counts as not changed.
+						catch { notChanged++; }
 
 						progressBar.Value++;
 					}

@@ -707,7 +707,8 @@ namespace ProjectHolidays
                         }
                         catch
                         {
-                            // Missing year, just skipping it.
+                            // Missing year or a day that cannot be changed: counted unchanged.
+                            countUnchanged++;
                         }
                         // Advances once per holiday and year, including skipped and failed ones,
                         // to match the maximum computed in SetupCalendars.
