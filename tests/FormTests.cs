@@ -61,20 +61,23 @@ namespace Tests
                 from.UpButton();
                 Assert.Equal(new decimal[] { 2040, 2040 }, new[] { from.Value, to.Value });
 
+                // Presses the from box, moves the mouse to height y and lets go once the year moved.
+                Action<int> dragTo = y =>
+                {
+                    decimal before = from.Value;
+                    Raise(from, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    Cursor.Position = new Point(300, y);
+                    for (int i = 0; i < 20 && from.Value == before; i++) { Thread.Sleep(20); System.Windows.Forms.Application.DoEvents(); }
+                    Raise(from, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                };
                 // Dragging the mouse up by 30 pixels from a box adds ten years to it.
                 to.Value = 2049;
                 from.Value = 2020;
                 Cursor.Position = new Point(300, 300);
-                Raise(from, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-                Cursor.Position = new Point(300, 270);
-                for (int i = 0; i < 20 && from.Value == 2020; i++) { Thread.Sleep(20); System.Windows.Forms.Application.DoEvents(); }
-                Raise(from, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                dragTo(270);
                 Assert.Equal(2030, from.Value);
                 // Ten pixels down take three whole years off.
-                Raise(from, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-                Cursor.Position = new Point(300, 280);
-                for (int i = 0; i < 20 && from.Value == 2030; i++) { Thread.Sleep(20); System.Windows.Forms.Application.DoEvents(); }
-                Raise(from, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                dragTo(280);
                 Assert.Equal(2027, from.Value);
             });
         }
