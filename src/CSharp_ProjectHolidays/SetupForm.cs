@@ -523,12 +523,12 @@ namespace CSharp_ProjectHolidays
 		/// <param name="e">Unused.</param>
 		private void workingTimeButton_Click(object sender, EventArgs e)
 		{
-			int foo = 0;
+			int calIndex = 0;
 			// The dialog opens on the first checked calendar. When none is checked, index 0 is
 			// used.
 			if (calendarList.CheckedItems.Count > 0)
-				foo = calendarList.CheckedItems[0].Index;
-			_connect.Application.BaseCalendars(foo, false);
+				calIndex = calendarList.CheckedItems[0].Index;
+			_connect.Application.BaseCalendars(calIndex, false);
 		}
 
 		/// <summary>
