@@ -46,7 +46,7 @@ namespace CSharp_ProjectHolidays
 
         }
 
-        private void Create2007MenuBurButton()
+        private void Create2007MenuBarButton()
         {
             CommandBar bar = Globals.ThisAddIn.Application.ActiveProject.CommandBars.Add(barName, System.Type.Missing, System.Type.Missing, true);
             CommandBarButton button = (CommandBarButton)bar.Controls.Add(MsoControlType.msoControlButton, System.Type.Missing, System.Type.Missing, System.Type.Missing, true);
@@ -67,7 +67,7 @@ namespace CSharp_ProjectHolidays
             {
                 // Deleting first keeps repeated installs from adding a second button.
                 Delete2007MenuBarButton();
-                Create2007MenuBurButton();
+                Create2007MenuBarButton();
             }
         }
 
