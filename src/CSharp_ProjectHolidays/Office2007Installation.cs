@@ -11,7 +11,7 @@ namespace CSharp_ProjectHolidays
         private const string buttonName = "openForm";
 
         ////Open Window when Button is clicked.
-        private void OpenWBSWindow(CommandBarButton ctrl, ref bool cancel)
+        private void OpenSetupForm(CommandBarButton ctrl, ref bool cancel)
         {
             using (SetupForm setupForm = new SetupForm(Globals.ThisAddIn))
             {
@@ -52,7 +52,7 @@ namespace CSharp_ProjectHolidays
             CommandBarButton button = (CommandBarButton)bar.Controls.Add(MsoControlType.msoControlButton, System.Type.Missing, System.Type.Missing, System.Type.Missing, true);
             button.Caption = caption;
             button.Tag = string.Format("{0}.{1}", barName, buttonName);
-            button.Click += new _CommandBarButtonEvents_ClickEventHandler(OpenWBSWindow);
+            button.Click += new _CommandBarButtonEvents_ClickEventHandler(OpenSetupForm);
             bar.Visible = true;
         }
 
