@@ -163,8 +163,8 @@ namespace CSharp_ProjectHolidays
 			m.AddNamespace("gs", "http://calnerel.de/ProjectHolidays.xsd");
 			var n = document.SelectSingleNode("/gs:calnerel/gs:holidays/@version", m);
 			// Without a version attribute the embedded data counts as version "0".
-			string appVersion = "0";
-			if (n != null) appVersion = n.Value;
+			string embeddedVersion = "0";
+			if (n != null) embeddedVersion = n.Value;
 			bool rewrite = true;
 
 			// version of the xml file in the application data folder
@@ -181,7 +181,7 @@ namespace CSharp_ProjectHolidays
 					// The local copy is rewritten only when the embedded version is numerically
 					// greater than the stored one. A version that fails to parse forces a rewrite.
 					if (nf != null)
-						rewrite = Decimal.Parse(appVersion) > Decimal.Parse(nf.Value);
+						rewrite = Decimal.Parse(embeddedVersion) > Decimal.Parse(nf.Value);
 				}
 				catch (Exception)
 				{
