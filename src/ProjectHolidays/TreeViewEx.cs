@@ -13,7 +13,7 @@ namespace ProjectHolidays
 		public const int CheckImageHeight = 16;
 
 		private Graphics _graphics;
-		private readonly List<TreeNode> _indeterminated = new List<TreeNode>();
+		private readonly List<TreeNode> _drawnNodes = new List<TreeNode>();
 
 		[DllImport("USER32.DLL", EntryPoint = "SendMessage")]
 		private static extern int SendMessage(IntPtr hWnd, int msg, IntPtr wParam, int lParam);
@@ -109,7 +109,7 @@ namespace ProjectHolidays
 		protected override void OnDrawNode(DrawTreeNodeEventArgs e)
 		{
 			e.DrawDefault = true;
-			_indeterminated.Add(e.Node);
+			_drawnNodes.Add(e.Node);
 
 			base.OnDrawNode(e);
 		}
@@ -122,7 +122,7 @@ namespace ProjectHolidays
 			if (m.Msg != WM_PAINT) { return; }
 
 			// Each queued node is repainted once, and the queue is cleared afterwards.
-			foreach (TreeNode node in _indeterminated)
+			foreach (TreeNode node in _drawnNodes)
 			{
 				int imageIndex;
 
@@ -144,7 +144,7 @@ namespace ProjectHolidays
 				_graphics.FillRectangle(Brushes.White, r.X - 1, r.Y - 1, r.Width, r.Height);
 				_graphics.DrawImage(this.ImageList.Images[imageIndex], r);
 			}
-			_indeterminated.Clear();
+			_drawnNodes.Clear();
 		}
 
 		private Rectangle GetCheckRect(TreeNode node)
@@ -178,12 +178,12 @@ namespace ProjectHolidays
 			};
 			Bitmap bitmap = new Bitmap(check.Width, check.Height);
 			Graphics g = Graphics.FromImage(bitmap);
-			IntPtr p0 = check.Handle;
-			IntPtr p1 = g.GetHdc();
+			IntPtr checkHandle = check.Handle;
+			IntPtr hdc = g.GetHdc();
 			// WM_PRINT renders the off-screen checkbox into the bitmap's device context with
 			// client, non-client and child parts.
-			SendMessage(p0, WM_PRINT, p1, COMBINED_PRINTFLAGS);
-			g.ReleaseHdc(p1);
+			SendMessage(checkHandle, WM_PRINT, hdc, COMBINED_PRINTFLAGS);
+			g.ReleaseHdc(hdc);
 			g.Dispose();
 			check.Dispose();
 			return bitmap;
