@@ -61,7 +61,7 @@ namespace ProjectHolidays
 					// At the root, each available holiday counts as plus one and each switched-off
 					// one as minus one.
 					foreach (Holiday holiday in this.Collect())
-						delta += holiday.Date as NotAvailableDate != null ? -1 : 1;
+						delta += holiday.Date is NotAvailableDate ? -1 : 1;
 					return delta;
 				}
 
@@ -75,12 +75,12 @@ namespace ProjectHolidays
 					// Holidays with the same name but different dates are not counted as a change.
 					if (!parentHolidays.Contains(holiday.Name))
 						delta++;
-					else if (holiday.Date as NotAvailableDate != null)
+					else if (holiday.Date is NotAvailableDate)
 					{
-						if (!(parentHolidays[holiday.Name].Date as NotAvailableDate != null))
+						if (!(parentHolidays[holiday.Name].Date is NotAvailableDate))
 							delta--;
 					}
-					else if (parentHolidays[holiday.Name].Date as NotAvailableDate != null)
+					else if (parentHolidays[holiday.Name].Date is NotAvailableDate)
 						delta++;
 				}
 
