@@ -217,8 +217,7 @@ namespace CSharp_ProjectHolidays
 		{
 			string folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 			folder = Path.Combine(Path.Combine(folder, "CalneRel"), SetupForm.FilenameBase);
-			Stream fileStream = File.OpenRead(Path.Combine(folder, filename));
-			return fileStream;
+			return File.OpenRead(Path.Combine(folder, filename));
 		}
 
 		/// <summary>

@@ -58,9 +58,7 @@ namespace ProjectHolidays
 
 			// Adding days to 1 March lets values past 31 roll over into April without separate
 			// month handling.
-			DateTime easterSunday = new DateTime(year, 3, 1) + new TimeSpan(dom - 1, 0, 0, 0);
-
-			return easterSunday;
+			return new DateTime(year, 3, 1) + new TimeSpan(dom - 1, 0, 0, 0);
 		}
     }
 }

@@ -632,8 +632,7 @@ namespace ProjectHolidays
                 // Project, which is why this method is marked to handle corrupted-state exceptions
                 // and returns null on any failure.
                 if (!exceptions.ContainsKey(holidayDate)) return null; // No exception at this holidayDate.
-                Exception exception;
-                exception = exceptions[holidayDate];
+                Exception exception = exceptions[holidayDate];
                 // Intentionally reading other value than holidayDate for fast dictionary hashing first.
                 return (DateTime)exception.Finish != holidayDate ? null : exception;
             }

@@ -34,13 +34,10 @@ namespace ProjectHolidays
 				bool checkedFound = false;
 				bool uncheckedFound = false;
 
-				CheckState s;
-
 				// Every sibling must be a TreeNodeEx, or the loop cast throws.
 				foreach (TreeNodeEx n in this.Parent.Nodes)
 				{
-					s = n.State;
-					switch (s)
+					switch (n.State)
 					{
 						case CheckState.Unchecked:
 							uncheckedFound = true;
