@@ -824,7 +824,7 @@ namespace CSharp_ProjectHolidays
 				MSProject.Exception exception = exceptions[holidayDate];
 				// The exception's finish must equal the date as well, so only a one-day exception
 				// on exactly that date counts as existing.
-				if ((DateTime)exception.Finish == holidayDate)
+				if (exception.Finish == holidayDate)
 					return exception;
 			}
 			return null;

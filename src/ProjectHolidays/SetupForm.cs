@@ -495,13 +495,13 @@ namespace ProjectHolidays
                     // did not create in this form.
                     if (exception.Start.Equals(exception.Finish))
                     {
-                        var startDate = (DateTime)exception.Start;
+                        var startDate = exception.Start;
                         if (exception.Type == PjExceptionType.pjYearlyMonthDay && (int)exception.Month == startDate.Month && exception.MonthDay == startDate.Day)
                         {
                             // Keyed by start date. Dictionary.Add throws if two qualifying
                             // exceptions share a start date, and this call sits outside the try in
                             // SetupCalendarByExceptions.
-                            exceptionMap.Add((DateTime)exception.Start, exception);
+                            exceptionMap.Add(exception.Start, exception);
                         }
                     }
                 }
@@ -634,7 +634,7 @@ namespace ProjectHolidays
                 if (!exceptions.ContainsKey(holidayDate)) return null; // No exception at this holidayDate.
                 Exception exception = exceptions[holidayDate];
                 // Intentionally reading other value than holidayDate for fast dictionary hashing first.
-                return (DateTime)exception.Finish != holidayDate ? null : exception;
+                return exception.Finish != holidayDate ? null : exception;
             }
             catch (System.Exception)
             {
