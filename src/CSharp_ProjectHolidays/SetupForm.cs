@@ -389,7 +389,7 @@ namespace CSharp_ProjectHolidays
 		private static void SelectAllHolidays(bool select, TreeNodeCollection nodes)
 		{
 			foreach (TreeNodeEx node in nodes)
-				SelectAllHolidays(@select, node);
+				SelectAllHolidays(select, node);
 		}
 
 		/// <summary>
@@ -699,12 +699,12 @@ namespace CSharp_ProjectHolidays
 			// their start. The result is keyed by the start date.
 			foreach (MSProject.Exception exception in calendar.Exceptions)
 				if (holidays.ContainsKey(exception.Name))
-					if (@exception.Start.Equals(exception.Finish))
+					if (exception.Start.Equals(exception.Finish))
 					{
 						DateTime date = exception.Start;
 						if (exception.Type == MSProject.PjExceptionType.pjYearlyMonthDay
 							&& (int)exception.Month == date.Month && exception.MonthDay == date.Day)
-							exceptions.Add(exception.Start, @exception);
+							exceptions.Add(exception.Start, exception);
 					}
 			return exceptions;
 		}
